@@ -540,6 +540,7 @@ namespace DigitalTimerDataAquisition
 				// This sleep and the one below run on the UI thread, so the window does not
 				// respond while they last.
 				Thread.Sleep(250);
+				timerDataReceiveTimeout.Enabled = true;
 				Dispositivo_EnviarMensagemMedidas();
 			}
 			else

@@ -1,10 +1,10 @@
-namespace UsbInterface
+namespace VirtualUartInterface
 {
     /// <summary>
     /// Message codes start at 1, each request followed directly by its reply, so a reply's code is
     /// always its request's code plus one.
     /// </summary>
-    internal enum TUsbMessage
+    internal enum TVirtualUartMessage
     {
         msgDigitalTimerInfoRequest = 1,
         msgDigitalTimerInfoResults,
