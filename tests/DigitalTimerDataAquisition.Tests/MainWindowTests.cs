@@ -37,10 +37,7 @@ namespace DigitalTimerDataAquisition.Tests
 			if (window != null && !window.IsDisposed)
 				window.Close();
 			if (device != null && !device.HasExited)
-			{
-				Process.Start("kill", device.Id.ToString()).WaitForExit();
-				device.WaitForExit(5000);
-			}
+				UnplugDevice();
 			Assert.IsTrue(WaitFor(() => !File.Exists(devicePort), 5000), "device still plugged");
 		}
 
@@ -60,6 +57,13 @@ namespace DigitalTimerDataAquisition.Tests
 		{
 			device = Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false });
 			Assert.IsTrue(WaitFor(() => File.Exists(devicePort), 10000), "device not plugged");
+		}
+
+		/// <summary>SIGTERM, so that socat removes the port's link.</summary>
+		void UnplugDevice()
+		{
+			Process.Start("kill", device.Id.ToString()).WaitForExit();
+			device.WaitForExit(5000);
 		}
 
 		void ShowWindow()
@@ -246,7 +250,7 @@ namespace DigitalTimerDataAquisition.Tests
 		public void Unplug_ReturnsToDisconnectedState()
 		{
 			ShowConnectedWindow();
-			Process.Start("kill", device.Id.ToString()).WaitForExit();
+			UnplugDevice();
 			Assert.IsTrue(WaitFor(() => Logged("DigitalTimer foi desconectado") == 1, 5000));
 			Assert.AreEqual("DigitalTimer não conectado !", StatusText());
 			Assert.AreEqual("- - -", window.tbHardVersion.Text);
