@@ -96,6 +96,17 @@ namespace DigitalTimerDataAquisition.Tests
 			return Field<StatusStrip>("statusBar").Items[1].Text;
 		}
 
+		/// <summary>Status bar, device boxes and buttons as the window shows them with no device.</summary>
+		void AssertDisconnectedState()
+		{
+			Assert.AreEqual("DigitalTimer não conectado !", StatusText());
+			Assert.AreEqual("- - -", window.tbHardVersion.Text);
+			Assert.AreEqual("-,-- V", window.tbBobinVoltage.Text);
+			Assert.AreEqual("--", window.tbSensorNumber.Text);
+			Assert.IsFalse(window.buttonReadMeasures.Enabled);
+			Assert.IsFalse(window.buttonChangeFunction.Enabled);
+		}
+
 		int Logged(string text)
 		{
 			return window.aplicationMessages.Items.Cast<string>().Count(line => line.EndsWith(" " + text));
@@ -138,12 +149,7 @@ namespace DigitalTimerDataAquisition.Tests
 		{
 			ShowWindow();
 			Assert.AreEqual(1, Logged("Sistema inicializado"));
-			Assert.AreEqual("DigitalTimer não conectado !", StatusText());
-			Assert.AreEqual("- - -", window.tbHardVersion.Text);
-			Assert.AreEqual("-,-- V", window.tbBobinVoltage.Text);
-			Assert.AreEqual("--", window.tbSensorNumber.Text);
-			Assert.IsFalse(window.buttonReadMeasures.Enabled);
-			Assert.IsFalse(window.buttonChangeFunction.Enabled);
+			AssertDisconnectedState();
 		}
 
 		[Test]
@@ -252,10 +258,7 @@ namespace DigitalTimerDataAquisition.Tests
 			ShowConnectedWindow();
 			UnplugDevice();
 			Assert.IsTrue(WaitFor(() => Logged("DigitalTimer foi desconectado") == 1, 5000));
-			Assert.AreEqual("DigitalTimer não conectado !", StatusText());
-			Assert.AreEqual("- - -", window.tbHardVersion.Text);
-			Assert.IsFalse(window.buttonReadMeasures.Enabled);
-			Assert.IsFalse(window.buttonChangeFunction.Enabled);
+			AssertDisconnectedState();
 		}
 
 		[Test]
@@ -267,7 +270,7 @@ namespace DigitalTimerDataAquisition.Tests
 			Assert.AreEqual(1, Field<ProgressBar>("progressBar").Value);
 			Assert.IsTrue(WaitFor(() => Logged("DigitalTimer foi desconectado") == 1, 5000));
 			Assert.AreEqual(0, Field<ProgressBar>("progressBar").Value);
-			Assert.AreEqual("DigitalTimer não conectado !", StatusText());
+			AssertDisconnectedState();
 		}
 
 		[Test]
