@@ -184,20 +184,22 @@ namespace DigitalTimerDataAquisition
 			try
 			{
 				String fileName = saveFileDialog.FileName;
-				System.IO.StreamWriter myFile = new StreamWriter(fileName, false);
-				// The file header uses ';' as a separator so the table opens directly in
-				// spreadsheet tools. The date and time follow the current culture.
-				myFile.WriteLine("Funcao:;" + tbFunctionName.Text.ToString() + ";" +  DateTime.Now.ToShortDateString() + ";" + DateTime.Now.ToLongTimeString());
-				myFile.WriteLine("Parametros:;" + tbMemoryConfig1.Text.ToString() + ";" + tbMemoryConfig2.Text.ToString() + ";");
-				myFile.WriteLine("Medida;Tempo");
-				// The loop bound is inclusive, so it writes rows 0 through measuresTotalCount, one
-				// more row than the count.
-				for (i = 0; i <= measuresTotalCount; i++)
+				using (System.IO.StreamWriter myFile = new StreamWriter(fileName, false))
 				{
-					myFile.WriteLine(dgAquisitions.Rows[i].Cells[0].Value.ToString() + ";" + dgAquisitions.Rows[i].Cells[1].Value.ToString());
-				}
+					// The file header uses ';' as a separator so the table opens directly in
+					// spreadsheet tools. The date and time follow the current culture.
+					myFile.WriteLine("Funcao:;" + tbFunctionName.Text.ToString() + ";" +  DateTime.Now.ToShortDateString() + ";" + DateTime.Now.ToLongTimeString());
+					myFile.WriteLine("Parametros:;" + tbMemoryConfig1.Text.ToString() + ";" + tbMemoryConfig2.Text.ToString() + ";");
+					myFile.WriteLine("Medida;Tempo");
+					// The loop bound is inclusive, so it writes rows 0 through measuresTotalCount, one
+					// more row than the count.
+					for (i = 0; i <= measuresTotalCount; i++)
+					{
+						myFile.WriteLine(dgAquisitions.Rows[i].Cells[0].Value.ToString() + ";" + dgAquisitions.Rows[i].Cells[1].Value.ToString());
+					}
 
-				myFile.Close();
+					myFile.Close();
+				}
 				aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "Medidas Salvas !");
 			}
 			catch
@@ -246,6 +248,7 @@ namespace DigitalTimerDataAquisition
 
 			String[] comPorts = SerialPort.GetPortNames();
 
+			this.cbSerialPortsList.Items.Clear();
 			this.cbSerialPortsList.Items.AddRange(comPorts);
 			try
 			{
@@ -263,10 +266,14 @@ namespace DigitalTimerDataAquisition
 					}
 					while ((string.Equals(cbSerialPortsList.Text, port_str)) == true);
 
-					serialPort1.PortName = cbSerialPortsList.Text;
+					// A port still open from an earlier attempt is kept, and the info request is
+					// sent on it again.
+					if (!serialPort1.IsOpen)
+						serialPort1.PortName = cbSerialPortsList.Text;
 					try
 					{
-						serialPort1.Open();
+						if (!serialPort1.IsOpen)
+							serialPort1.Open();
 						// Opening the port alone does not mark the device connected.
 						// Dispositivo_Conectado runs only when the info reply arrives.
 						Dispositivo_EnviarMensagemInfo();
@@ -347,6 +354,7 @@ namespace DigitalTimerDataAquisition
 			statusBar.Items[1].Text = "DigitalTimer não conectado !";
 			aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "DigitalTimer foi desconectado");
 			Dispositivo_DesabilitarControles();
+			serialPort1.Close();
 			conectionStatus = TConectionStates.ctDigitalTimerNotConected;
 		}
         #endregion
@@ -435,10 +443,14 @@ namespace DigitalTimerDataAquisition
         {
 			// ReceivedBytesThreshold is 10, so this event fires once at least 10 bytes are queued.
 			// Each reply frame is read into the shared BufferRX, and handling is marshalled to the
-			// UI thread. Invoke blocks this serial thread until the handler returns, so the next
-			// Read cannot overwrite BufferRX while it is being parsed.
+			// UI thread. This serial thread waits until the handler returns, so the next Read
+			// cannot overwrite BufferRX while it is being parsed. It stops waiting once the port
+			// closes, since Close on the UI thread waits for this thread in turn.
 			int rxBufferCount = serialPort1.Read(BufferRX, 0, 10);
-			this.Invoke(new EventHandler(Dispositivo_TratarDadosRecebidosSerialUsb));
+			IAsyncResult handling = this.BeginInvoke(new EventHandler(Dispositivo_TratarDadosRecebidosSerialUsb));
+			while (!handling.AsyncWaitHandle.WaitOne(10) && serialPort1.IsOpen)
+			{
+			}
         }
 
 		private void Dispositivo_TratarDadosRecebidosSerialUsb(object sender, EventArgs e)
@@ -486,7 +498,7 @@ namespace DigitalTimerDataAquisition
 				// Byte 3 is the measurement index, and bytes 4..7 are a big-endian count of
 				// microseconds. For example, 00 0F 42 40 = 1000000 µs, shown as "1.000000" s.
 				UInt32 vlrMeasure = (uint)(buffer[4]<<24) + (uint)(buffer[5] << 16) + (uint)(buffer[6] << 8) + (uint)(buffer[7]); // Sempre em uS !
-				float vlrFloatMeasure = (float)vlrMeasure / 1000000F;
+				double vlrFloatMeasure = (double)vlrMeasure / 1000000D;
 
 				dgAquisitions.Rows.Add();
 				dgAquisitions.Rows[idx].Cells[0].Value = idx;

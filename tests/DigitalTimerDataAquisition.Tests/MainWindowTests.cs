@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -21,24 +22,33 @@ namespace DigitalTimerDataAquisition.Tests
 	{
 		static readonly string testFolder = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(MainWindowTests).Assembly.CodeBase).LocalPath), "../.."));
 		const string devicePort = "/dev/ttyACM0";
+		const string hostEnd = "/tmp/digitaltimer-host";
 
 		MainWindow window;
 		Process device;
+		System.Windows.Forms.Timer boxCloser;
+		int messageBoxes;
 
 		[SetUp]
 		public void SetUp()
 		{
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			messageBoxes = 0;
+			boxCloser = new System.Windows.Forms.Timer { Interval = 100 };
+			boxCloser.Tick += CloseMessageBoxes;
+			boxCloser.Start();
 		}
 
+		/// <summary>The device is unplugged first, so that the window handles what it has received before it closes.</summary>
 		[TearDown]
 		public void TearDown()
 		{
-			if (window != null && !window.IsDisposed)
-				window.Close();
 			if (device != null && !device.HasExited)
 				UnplugDevice();
-			Assert.IsTrue(WaitFor(() => !File.Exists(devicePort), 5000), "device still plugged");
+			Assert.IsTrue(WaitFor(() => !File.Exists(devicePort) && (window == null || !PortIsOpen()), 5000), "device still plugged");
+			if (window != null && !window.IsDisposed)
+				window.Close();
+			boxCloser.Dispose();
 		}
 
 		#region Helpers
@@ -57,6 +67,30 @@ namespace DigitalTimerDataAquisition.Tests
 		{
 			device = Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false });
 			Assert.IsTrue(WaitFor(() => File.Exists(devicePort), 10000), "device not plugged");
+		}
+
+		/// <summary>The test plays the device on the other end of a pseudo-terminal pair.</summary>
+		FileStream PlugTestDevice()
+		{
+			PlugDevice("socat", "pty,link=" + devicePort + ",raw,echo=0 pty,link=" + hostEnd + ",raw,echo=0");
+			Assert.IsTrue(WaitFor(() => File.Exists(hostEnd), 5000));
+			return new FileStream(hostEnd, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+		}
+
+		static void Send(FileStream host, byte[] bytes)
+		{
+			host.Write(bytes, 0, bytes.Length);
+			host.Flush();
+		}
+
+		/// <summary>The modal boxes would stop the test: each one is counted and closed.</summary>
+		void CloseMessageBoxes(object sender, EventArgs e)
+		{
+			foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form != window).ToArray())
+			{
+				messageBoxes++;
+				box.Close();
+			}
 		}
 
 		/// <summary>SIGTERM, so that socat removes the port's link.</summary>
@@ -163,6 +197,25 @@ namespace DigitalTimerDataAquisition.Tests
 		}
 
 		[Test]
+		public void Connect_DeviceAnsweringLate_AsksAgainOnOpenPort()
+		{
+			using (FileStream host = PlugTestDevice())
+			{
+				ShowWindow();
+				Assert.IsTrue(WaitFor(PortIsOpen, 5000));
+				byte[] request = new byte[4];
+				Assert.AreEqual(4, host.Read(request, 0, 4));	// left unanswered
+				Task<int> next = host.ReadAsync(request, 0, 4);
+				Assert.IsTrue(WaitFor(() => next.IsCompleted, 3000), "info not asked again");
+				Assert.AreEqual(new byte[] { 0x23, 0x03, 0x01, 0x0A }, request);
+				Send(host, Frame(0x02, 1, 10, 2, 0));
+				Assert.IsTrue(WaitFor(() => StatusText() == "DigitalTimer conectado !", 5000));
+				Assert.AreEqual(0, messageBoxes);
+				Assert.AreEqual(1, Field<ComboBox>("cbSerialPortsList").Items.Count);
+			}
+		}
+
+		[Test]
 		public void StatusPolling_ShowsVoltageSensorsAndCoil()
 		{
 			ShowConnectedWindow();
@@ -264,38 +317,37 @@ namespace DigitalTimerDataAquisition.Tests
 		[Test]
 		public void StalledTransfer_ResetsProgressAndDisconnects()
 		{
-			ShowWindow();
-			window.Dispositivo_ProcessMeasuresConfigMessage(Frame(0x0A, 2, 1, 3));
-			window.Dispositivo_ProcessMeasuresMessage(Frame(0x04, 0, 0, 0, 0, 0));
-			Assert.AreEqual(1, Field<ProgressBar>("progressBar").Value);
-			Assert.IsTrue(WaitFor(() => Logged("DigitalTimer foi desconectado") == 1, 5000));
-			Assert.AreEqual(0, Field<ProgressBar>("progressBar").Value);
-			AssertDisconnectedState();
+			using (FileStream host = PlugTestDevice())
+			{
+				ShowWindow();
+				Send(host, Frame(0x02, 1, 10, 2, 0));
+				Assert.IsTrue(WaitFor(() => StatusText() == "DigitalTimer conectado !", 5000));
+				window.timerSystem.Enabled = false;	// no reconnection before the port is checked
+				window.Dispositivo_ProcessMeasuresConfigMessage(Frame(0x0A, 2, 1, 3));
+				window.Dispositivo_ProcessMeasuresMessage(Frame(0x04, 0, 0, 0, 0, 0));
+				Assert.AreEqual(1, Field<ProgressBar>("progressBar").Value);
+				Assert.IsTrue(WaitFor(() => Logged("DigitalTimer foi desconectado") == 1, 5000));
+				Assert.AreEqual(0, Field<ProgressBar>("progressBar").Value);
+				AssertDisconnectedState();
+				Assert.IsFalse(PortIsOpen());
+			}
 		}
 
 		[Test]
 		public void OutOfStepFrame_DropsPendingInput()
 		{
-			// The test plays the device on the other end of a pseudo-terminal pair.
-			const string hostEnd = "/tmp/digitaltimer-host";
-			PlugDevice("socat", "pty,link=" + devicePort + ",raw,echo=0 pty,link=" + hostEnd + ",raw,echo=0");
-			Assert.IsTrue(WaitFor(() => File.Exists(hostEnd), 5000));
-			using (FileStream host = new FileStream(hostEnd, FileMode.Open, FileAccess.ReadWrite))
+			using (FileStream host = PlugTestDevice())
 			{
 				ShowWindow();
 				Assert.IsTrue(WaitFor(PortIsOpen, 5000));
 				window.timerSystem.Enabled = false;	// no further connection attempts on the open port
 
 				byte[] outOfStep = { 0x00, 0x08, 0x02, 9, 9, 9, 9, 0, 0, 0x0A };
-				byte[] pending = outOfStep.Concat(Frame(0x02, 1, 10, 2, 0)).ToArray();
-				host.Write(pending, 0, pending.Length);
-				host.Flush();
+				Send(host, outOfStep.Concat(Frame(0x02, 1, 10, 2, 0)).ToArray());
 				WaitFor(() => false, 1000);
 				Assert.AreEqual("- - -", window.tbHardVersion.Text);
 
-				byte[] next = Frame(0x02, 3, 4, 5, 6);
-				host.Write(next, 0, next.Length);
-				host.Flush();
+				Send(host, Frame(0x02, 3, 4, 5, 6));
 				Assert.IsTrue(WaitFor(() => window.tbHardVersion.Text == "3.4", 5000));
 			}
 		}
@@ -332,9 +384,9 @@ namespace DigitalTimerDataAquisition.Tests
 			ShowWindow();
 			window.Dispositivo_ProcessMeasuresConfigMessage(Frame(0x0A, 4, 2, 1));
 			Assert.AreEqual("Pen", window.tbMemoryConfig1.Text);
-			window.Dispositivo_ProcessMeasuresMessage(Frame(0x04, 0, 0x01, 0x31, 0x2D, 0x00));	// 20000000 us
+			window.Dispositivo_ProcessMeasuresMessage(Frame(0x04, 0, 0x01, 0x31, 0x2D, 0x01));	// 20000001 us
 			window.Dispositivo_ProcessMeasuresMessage(Frame(0x04, 1, 0, 0, 0, 0x01));	// 1 us
-			Assert.AreEqual("20.000000", Time(0));
+			Assert.AreEqual("20.000001", Time(0));
 			Assert.AreEqual("0.000001", Time(1));
 
 			window.timerReadUsbData.Enabled = false;
