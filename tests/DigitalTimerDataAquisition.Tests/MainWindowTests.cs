@@ -320,6 +320,7 @@ namespace DigitalTimerDataAquisition.Tests
 			using (FileStream host = PlugTestDevice())
 			{
 				ShowWindow();
+				Assert.IsTrue(WaitFor(PortIsOpen, 5000));
 				Send(host, Frame(0x02, 1, 10, 2, 0));
 				Assert.IsTrue(WaitFor(() => StatusText() == "DigitalTimer conectado !", 5000));
 				window.timerSystem.Enabled = false;	// no reconnection before the port is checked
