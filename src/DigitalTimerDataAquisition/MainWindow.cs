@@ -899,8 +899,8 @@ namespace DigitalTimerDataAquisition
             // 
             this.saveFileDialog.CheckPathExists = false;
 			this.saveFileDialog.CreatePrompt = true;
-			this.saveFileDialog.DefaultExt = "privazo";
-			this.saveFileDialog.Filter = "*.privazo|";
+			this.saveFileDialog.DefaultExt = "csv";
+			this.saveFileDialog.Filter = "*.csv|";
 			this.saveFileDialog.FileOk += new System.ComponentModel.CancelEventHandler( this.saveFileDialog_FileOk );
             // 
             // gbInfoDigitalTimer
