@@ -84,10 +84,8 @@ namespace DigitalTimerDataAquisition
         #region Form Load / Close !
 		private void MainWindow_Load(object sender, System.EventArgs e)
 		{
-			// Item 0 of the status bar is the clock and item 1 is the connection text, following
-			// the designer's AddRange order.
-			statusBar.Items[0].Text = DateTime.Now.ToLongTimeString();
-			statusBar.Items[1].Text = "DigitalTimer não conectado !";
+			statusBarTime.Text = DateTime.Now.ToLongTimeString();
+			statusBarDigitalTimerUSBStatus.Text = "DigitalTimer não conectado !";
 			tbMemoryConfig1.Text = tbMemoryConfig2.Text = "- - -";
             tbFunctionName.Text = "- - -";
             aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "Sistema inicializado");
@@ -121,7 +119,7 @@ namespace DigitalTimerDataAquisition
 				SerialConection_IndentificarEConectarPortaSerial();
 			}
 
-			statusBar.Items[0].Text = DateTime.Now.ToLongTimeString();
+			statusBarTime.Text = DateTime.Now.ToLongTimeString();
 		}
         #endregion
 
@@ -337,7 +335,7 @@ namespace DigitalTimerDataAquisition
 
 		private void Dispositivo_Conectado()
 		{
-			statusBar.Items[1].Text = "DigitalTimer conectado !";
+			statusBarDigitalTimerUSBStatus.Text = "DigitalTimer conectado !";
 			Dispositivo_HabilitarControles();
 			aplicationMessages.Items.Clear();
 			aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "DigitalTimer foi conectado");
@@ -351,7 +349,7 @@ namespace DigitalTimerDataAquisition
 
 		private void Dispositivo_Desconectado()
 		{
-			statusBar.Items[1].Text = "DigitalTimer não conectado !";
+			statusBarDigitalTimerUSBStatus.Text = "DigitalTimer não conectado !";
 			aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "DigitalTimer foi desconectado");
 			Dispositivo_DesabilitarControles();
 			serialPort1.Close();

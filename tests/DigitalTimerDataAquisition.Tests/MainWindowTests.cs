@@ -127,7 +127,7 @@ namespace DigitalTimerDataAquisition.Tests
 
 		string StatusText()
 		{
-			return Field<StatusStrip>("statusBar").Items[1].Text;
+			return Field<ToolStripStatusLabel>("statusBarDigitalTimerUSBStatus").Text;
 		}
 
 		/// <summary>Status bar, device boxes and buttons as the window shows them with no device.</summary>
