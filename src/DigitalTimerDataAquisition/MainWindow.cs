@@ -369,7 +369,7 @@ namespace DigitalTimerDataAquisition
 			{
 				BufferTX[0] = 0x23;
 				BufferTX[1] = 0x03;
-				BufferTX[2] = 0x03;
+				BufferTX[2] = (byte)TVirtualUartMessage.msgMemoryMeasurementsRequest;
 				BufferTX[3] = 0x0A;
 				serialPort1.Write(BufferTX, 0, 4);
 			}
@@ -381,7 +381,7 @@ namespace DigitalTimerDataAquisition
 			{
 				BufferTX[0] = 0x23;
 				BufferTX[1] = 0x03;
-				BufferTX[2] = 0x09;
+				BufferTX[2] = (byte)TVirtualUartMessage.msgMemoryConfigRequest;
 				BufferTX[3] = 0x0A;
 				serialPort1.Write(BufferTX, 0, 4);
 			}
@@ -393,7 +393,7 @@ namespace DigitalTimerDataAquisition
 			{
 				BufferTX[0] = 0x23;
 				BufferTX[1] = 0x03;
-				BufferTX[2] = 0x01;
+				BufferTX[2] = (byte)TVirtualUartMessage.msgDigitalTimerInfoRequest;
 				BufferTX[3] = 0x0A;
 				serialPort1.Write(BufferTX, 0, 4);
 			}
@@ -405,7 +405,7 @@ namespace DigitalTimerDataAquisition
 			{
 				BufferTX[0] = 0x23;
 				BufferTX[1] = 0x03;
-				BufferTX[2] = 0x07;
+				BufferTX[2] = (byte)TVirtualUartMessage.msgDigitalTimerStatusRequest;
 				BufferTX[3] = 0x0A;
 				serialPort1.Write(BufferTX, 0, 4);
 			}
@@ -417,7 +417,7 @@ namespace DigitalTimerDataAquisition
 			{
 				BufferTX[0] = 0x23;
 				BufferTX[1] = 0x03;
-				BufferTX[2] = 0x05;
+				BufferTX[2] = (byte)TVirtualUartMessage.msgFuncConfigRequest;
 				BufferTX[3] = 0x0A;
 				serialPort1.Write(BufferTX, 0, 4);
 			}
