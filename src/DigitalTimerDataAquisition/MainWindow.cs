@@ -650,11 +650,11 @@ namespace DigitalTimerDataAquisition
 
 		public void Dispositivo_ProcessInfoMessage(byte[] buffer)
 		{
-			String SoftVerInfo, FirmVerInfo;
-			SoftVerInfo = Convert.ToString(buffer[3]) + "." + Convert.ToString(buffer[4]);
+			String HardVerInfo, FirmVerInfo;
+			HardVerInfo = Convert.ToString(buffer[3]) + "." + Convert.ToString(buffer[4]);
 			FirmVerInfo = Convert.ToString(buffer[5]) + "." + Convert.ToString(buffer[6]);
 
-			tbHardVersion.Text = SoftVerInfo;
+			tbHardVersion.Text = HardVerInfo;
 			tbFirmVersion.Text = FirmVerInfo;
 			// Setting this to the init state makes the first status reply differ from it, so the
 			// config is fetched once right after connecting.
