@@ -181,13 +181,12 @@ namespace DigitalTimerDataAquisition
 
 			try
 			{
-				String fileName = saveFileDialog.FileName;
-				using (System.IO.StreamWriter myFile = new StreamWriter(fileName, false))
+				using (System.IO.StreamWriter myFile = new StreamWriter(saveFileDialog.FileName, false))
 				{
 					// The file header uses ';' as a separator so the table opens directly in
 					// spreadsheet tools. The date and time follow the current culture.
-					myFile.WriteLine("Funcao:;" + tbFunctionName.Text.ToString() + ";" +  DateTime.Now.ToShortDateString() + ";" + DateTime.Now.ToLongTimeString());
-					myFile.WriteLine("Parametros:;" + tbMemoryConfig1.Text.ToString() + ";" + tbMemoryConfig2.Text.ToString() + ";");
+					myFile.WriteLine("Funcao:;" + tbFunctionName.Text + ";" +  DateTime.Now.ToShortDateString() + ";" + DateTime.Now.ToLongTimeString());
+					myFile.WriteLine("Parametros:;" + tbMemoryConfig1.Text + ";" + tbMemoryConfig2.Text + ";");
 					myFile.WriteLine("Medida;Tempo");
 					// The loop bound is inclusive, so it writes rows 0 through measuresTotalCount, one
 					// more row than the count.
@@ -262,7 +261,7 @@ namespace DigitalTimerDataAquisition
 						cbSerialPortsList.SelectedIndex = (idx - 1);
 						port_str = "COM" + Convert.ToString(idx++);
 					}
-					while ((string.Equals(cbSerialPortsList.Text, port_str)) == true);
+					while (string.Equals(cbSerialPortsList.Text, port_str));
 
 					// A port still open from an earlier attempt is kept, and the info request is
 					// sent on it again.
@@ -313,10 +312,6 @@ namespace DigitalTimerDataAquisition
 			buttonChangeFunction.Enabled = true;
 		}
 
-		/// <summary>
-		/// The coil voltage box is assigned twice, and the later "-,-- V" is what remains
-		/// displayed.
-		/// </summary>
 		public void Dispositivo_DesabilitarControles()
 		{
 			timerReadUsbData.Enabled = false;
@@ -324,7 +319,6 @@ namespace DigitalTimerDataAquisition
 			buttonChangeFunction.Enabled = false;
 			tbFirmVersion.Text = "- - -";
 			tbHardVersion.Text = "- - -";
-			tbBobinVoltage.Text = "- - -";
 			tbSensorNumber.Text = "--";
 			tbBobinVoltage.Text = "-,-- V";
 			tbBobinStateText.Text = "- - -";
@@ -444,7 +438,7 @@ namespace DigitalTimerDataAquisition
 			// UI thread. This serial thread waits until the handler returns, so the next Read
 			// cannot overwrite BufferRX while it is being parsed. It stops waiting once the port
 			// closes, since Close on the UI thread waits for this thread in turn.
-			int rxBufferCount = serialPort1.Read(BufferRX, 0, 10);
+			serialPort1.Read(BufferRX, 0, 10);
 			IAsyncResult handling = this.BeginInvoke(new EventHandler(Dispositivo_TratarDadosRecebidosSerialUsb));
 			while (!handling.AsyncWaitHandle.WaitOne(10) && serialPort1.IsOpen)
 			{
@@ -496,7 +490,7 @@ namespace DigitalTimerDataAquisition
 				// Byte 3 is the measurement index, and bytes 4..7 are a big-endian count of
 				// microseconds. For example, 00 0F 42 40 = 1000000 µs, shown as "1.000000" s.
 				UInt32 vlrMeasure = (uint)(buffer[4]<<24) + (uint)(buffer[5] << 16) + (uint)(buffer[6] << 8) + (uint)(buffer[7]); // Sempre em uS !
-				double vlrFloatMeasure = (double)vlrMeasure / 1000000D;
+				double vlrFloatMeasure = vlrMeasure / 1000000D;
 
 				dgAquisitions.Rows.Add();
 				dgAquisitions.Rows[idx].Cells[0].Value = idx;
@@ -520,7 +514,7 @@ namespace DigitalTimerDataAquisition
 		{
 			// Byte 5 is both the number of stored measures and the value shown in tbMemoryConfig2.
 			// A byte limits one transfer to at most 255 measures.
-			measuresTotalCount = (uint)buffer[5];
+			measuresTotalCount = buffer[5];
 
 			if (measuresTotalCount != 0)
 			{
@@ -612,9 +606,8 @@ namespace DigitalTimerDataAquisition
 			// formatted as 8.50 V. The decimal separator follows the current culture, as in the
 			// designer text "8,50 V".
 			UInt32 vBobin = (uint)((buffer[4] << 8) + (buffer[5]));
-			float vBobinFloat = (float)((float)(vBobin) / 1000);
-			string vBobinString = String.Format("{0:0.00}", vBobinFloat);
-			tbBobinVoltage.Text = vBobinString + " V";
+			float vBobinFloat = (float)vBobin / 1000;
+			tbBobinVoltage.Text = String.Format("{0:0.00}", vBobinFloat) + " V";
 
 			// A zero sensor count is shown as "--" rather than "0".
 			if (buffer[6] != 0)
