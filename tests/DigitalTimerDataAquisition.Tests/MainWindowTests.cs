@@ -13,7 +13,7 @@ using NUnit.Framework;
 namespace DigitalTimerDataAquisition.Tests
 {
 	/// <summary>
-	/// Drives a shown MainWindow. The jobs that talk to the device run against the device stand-in
+	/// Drives a shown MainWindow. The tests that talk to the device run against the device stand-in
 	/// (stubs/digitaltimer.sh) with this folder's state file; the others feed reply frames to the
 	/// window's own handlers.
 	/// </summary>
@@ -177,7 +177,7 @@ namespace DigitalTimerDataAquisition.Tests
 		}
 		#endregion
 
-		#region Jobs
+		#region Features
 		[Test]
 		public void Start_ShowsDisconnectedState()
 		{
@@ -354,7 +354,7 @@ namespace DigitalTimerDataAquisition.Tests
 		}
 		#endregion
 
-		#region Rules
+		#region Reply details
 		[Test]
 		public void StatusReply_ZeroSensorsAndCoilOff()
 		{
