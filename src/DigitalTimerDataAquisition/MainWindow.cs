@@ -194,8 +194,6 @@ namespace DigitalTimerDataAquisition
 					{
 						myFile.WriteLine(dgAquisitions.Rows[i].Cells[0].Value.ToString() + ";" + dgAquisitions.Rows[i].Cells[1].Value.ToString());
 					}
-
-					myFile.Close();
 				}
 				aplicationMessages.Items.Add(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " " + "Medidas Salvas !");
 			}
